@@ -17,7 +17,6 @@ using WinJalridorLib;
 using BraviZa;
 using C1.C1Zip;
 using BraviZa.pt.jalridor.wslicencas;
-using C1.Win.C1SuperTooltip;
 
 namespace BraviZa {
     public partial class formMenu : Form {

@@ -8,12 +8,8 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Drawing;
-using BraviZa.Code;
-using JalridorComUtils;
 using System.ServiceProcess;
-using Hasp.Net_fws;
 using Infragistics.Win;
-using C1.Win.C1SuperTooltip;
 
 
 
@@ -240,6 +236,7 @@ namespace BraviZa
             this.gridVersaoInstalada.TabelaNumRegisto = null;
             this.gridVersaoInstalada.TabIndex = 2;
             this.gridVersaoInstalada.TipoSQL = "SQL";
+            this.gridVersaoInstalada.onGridMouseUp += new WinJalridorLib.GridMouseUpEventHandler(this.gridVersaoInstalada_onGridMouseUp);
             // 
             // ultraTabPageControl2
             // 
@@ -362,6 +359,7 @@ namespace BraviZa
             this.gridProximaVersao.TabelaNumRegisto = null;
             this.gridProximaVersao.TabIndex = 3;
             this.gridProximaVersao.TipoSQL = "SQL";
+            this.gridProximaVersao.onGridMouseUp += new WinJalridorLib.GridMouseUpEventHandler(this.gridProximaVersao_onGridMouseUp);
             // 
             // labelInfoProximasVersoes
             // 
@@ -470,6 +468,7 @@ namespace BraviZa
             this.gridListaCompleta.TabelaNumRegisto = null;
             this.gridListaCompleta.TabIndex = 2;
             this.gridListaCompleta.TipoSQL = "SQL";
+            this.gridListaCompleta.onGridMouseUp += new WinJalridorLib.GridMouseUpEventHandler(this.gridListaCompleta_onGridMouseUp);
             // 
             // imageListIcons
             // 
