@@ -32,6 +32,15 @@ namespace WinJalridorLib
             grid.BackgroundColor = SystemColors.Window;
             grid.BindingContext = new BindingContext();
             grid.DataSource = vista;
+            // Uma linha sem imagem mostra a célula vazia.
+            grid.CellFormatting += delegate(object s, DataGridViewCellFormattingEventArgs e)
+            {
+                if (e.Value == DBNull.Value && grid.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+                {
+                    e.Value = null;
+                    e.FormattingApplied = true;
+                }
+            };
             grid.CurrentCellDirtyStateChanged += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             grid.MouseUp += delegate(object s, MouseEventArgs e)
             {
@@ -73,7 +82,7 @@ namespace WinJalridorLib
                 if (grid.Columns.Count == 0)
                     col = new DataGridViewCheckBoxColumn { TrueValue = 1, FalseValue = 0, Width = 30 };
                 else if (tipo == typeof(Image))
-                    col = new DataGridViewImageColumn { Width = 24, DefaultCellStyle = { NullValue = null } };
+                    col = new DataGridViewImageColumn { Width = 24 };
                 else
                     col = new DataGridViewTextBoxColumn { ReadOnly = true };
                 col.Name = chave;
@@ -135,7 +144,7 @@ namespace WinJalridorLib
             if (linha < 0 || linha >= grid.RowCount || grid.Rows[linha].Hidden)
                 return;
             DataGridViewRow r = ((DataGridView)grid).Rows[linha];
-            grid.CurrentCell = r.Cells[grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
+            grid.CurrentCell = r.Cells[0];
             r.Selected = true;
         }
 

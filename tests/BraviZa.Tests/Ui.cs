@@ -22,10 +22,16 @@ namespace BraviZa.Tests
         private static readonly BlockingCollection<Action> trabalho = new BlockingCollection<Action>();
         private static readonly Queue<Action<Form>> respostas = new Queue<Action<Form>>();
         public static readonly List<string> Mensagens = new List<string>();
+        private static Exception erroUi;
 
         static Ui()
         {
-            Thread t = new Thread(() => { foreach (Action a in trabalho.GetConsumingEnumerable()) a(); });
+            Thread t = new Thread(() =>
+            {
+                Application.ThreadException += (s, e) => erroUi = erroUi ?? e.Exception;
+                foreach (Action a in trabalho.GetConsumingEnumerable())
+                    a();
+            });
             t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
@@ -38,6 +44,7 @@ namespace BraviZa.Tests
             ManualResetEvent fim = new ManualResetEvent(false);
             trabalho.Add(() =>
             {
+                erroUi = null;
                 System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
                 t.Tick += delegate { Atende(); };
                 t.Start();
@@ -52,6 +59,7 @@ namespace BraviZa.Tests
                 }
             });
             fim.WaitOne();
+            erro = erro ?? erroUi;
             if (erro != null)
                 throw new Exception(erro.Message, erro);
         }
@@ -85,6 +93,18 @@ namespace BraviZa.Tests
         {
             Sql(string.Format("Insert into Configura (port,FolderVersaoInstalada,FolderProximaVersao,EnderecoDownloads,SQLServer,SQLLogin,SQLPassword,HAspServiceVersion,Language) " +
                 "values (0,'{0}','{1}','{2}','127.0.0.1,9','sa','{3}',{4},'{5}')", instalada, proxima, downloads, WinJalridorLib.Efun.EncryptData("x", "password0"), hasp, lingua));
+        }
+
+        /// <summary>Starts one of the stand-in servers built beside the tests; Kill ends it.</summary>
+        public static System.Diagnostics.Process Servidor(string exe, string argumentos)
+        {
+            System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", string.Format("\"{0}\" {1}", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), argumentos))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            p.StandardOutput.ReadLine();
+            return p;
         }
 
         public static string PastaNova()
@@ -143,12 +163,9 @@ namespace BraviZa.Tests
                 return;
             d.Tag = "atendido";
             Mensagens.Add(string.Join(" ", d.Controls.OfType<Label>().Select(l => l.Text)));
-            if (respostas.Count == 0)
-            {
-                d.Close();
-                return;
-            }
-            respostas.Dequeue()(d);
+            // Answered after this tick returns, so a dialog that the answer opens is answered too.
+            Action<Form> accao = respostas.Count == 0 ? (x => x.Close()) : respostas.Dequeue();
+            d.BeginInvoke(new Action(() => accao(d)));
         }
 
         /// <summary>Pumps the UI until cond holds; fails after the time given.</summary>
