@@ -16,6 +16,7 @@ namespace WinJalridorLib
         private readonly UltraGrid grid = new UltraGrid();
         private readonly DataTable tabela = new DataTable("Tabela");
         private readonly DataView vista;
+        private static readonly Bitmap SemImagem = new Bitmap(1, 1);
 
         public event GridMouseUpEventHandler onGridMouseUp;
 
@@ -37,11 +38,16 @@ namespace WinJalridorLib
             {
                 if (e.Value == DBNull.Value && grid.Columns[e.ColumnIndex] is DataGridViewImageColumn)
                 {
-                    e.Value = null;
+                    e.Value = SemImagem;
                     e.FormattingApplied = true;
                 }
             };
-            grid.CurrentCellDirtyStateChanged += delegate { grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            // Um clique na caixa da primeira coluna troca o seu valor entre 0 e 1.
+            grid.CellClick += delegate(object s, DataGridViewCellEventArgs e)
+            {
+                if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+                    AlteraConteudo(e.RowIndex, tabela.Columns[0].ColumnName, Convert.ToInt32(LeConteudo(e.RowIndex, tabela.Columns[0].ColumnName)) == 1 ? 0 : 1);
+            };
             grid.MouseUp += delegate(object s, MouseEventArgs e)
             {
                 if (onGridMouseUp != null)
@@ -80,7 +86,7 @@ namespace WinJalridorLib
                 tabela.Columns.Add(chave, tipo);
                 DataGridViewColumn col;
                 if (grid.Columns.Count == 0)
-                    col = new DataGridViewCheckBoxColumn { TrueValue = 1, FalseValue = 0, Width = 30 };
+                    col = new DataGridViewCheckBoxColumn { TrueValue = 1, FalseValue = 0, Width = 30, ReadOnly = true };
                 else if (tipo == typeof(Image))
                     col = new DataGridViewImageColumn { Width = 24 };
                 else

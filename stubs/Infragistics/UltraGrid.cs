@@ -113,12 +113,17 @@ namespace Infragistics.Win.UltraWinGrid
             bool visivel = !Rows[i].Hidden;
             if (base.Rows[i].Visible == visivel)
                 return;
-            if (!visivel && CurrentCell != null && CurrentCell.RowIndex == i)
-                CurrentCell = null;
+            // The row at the binding's position cannot be hidden: the position moves to another
+            // visible row first, and with none left the row stays shown.
             CurrencyManager cm = (CurrencyManager)BindingContext[DataSource];
-            cm.SuspendBinding();
+            for (int j = 0; !visivel && cm.Position == i && j < base.Rows.Count; j++)
+            {
+                if (j != i && base.Rows[j].Visible)
+                    cm.Position = j;
+            }
+            if (!visivel && cm.Position == i)
+                return;
             base.Rows[i].Visible = visivel;
-            cm.ResumeBinding();
         }
 
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)

@@ -94,8 +94,9 @@ namespace BraviZa.Tests
                 Ui.Configura(instalada, proxima, 1, "PT");
                 formMenu f = Ui.Abre();
                 WinGrid g = Tab2(f);
-                g.AlteraConteudo(g.Procura("filename", "wsuporte2024_05_01_10_30.exe"), "check", 1);
-                g.AlteraConteudo(g.Procura("filename", "grupo.exe"), "check", 1);
+                Ui.Marca(g, g.Procura("filename", "wsuporte2024_05_01_10_30.exe"));
+                Ui.Marca(g, g.Procura("filename", "grupo.exe"));
+                Assert.Equal(1, (int)g.LeConteudo(g.Procura("filename", "grupo.exe"), "check"));
                 Ui.Responde("Sim");
                 Ui.Responde("OK");
                 Ui.Clica(f, "butDisponibilizar");

@@ -133,6 +133,16 @@ namespace BraviZa.Tests
             Controlo<Button>(f, botao).PerformClick();
         }
 
+        /// <summary>A left click on the check box of the grid's row, as the mouse gives it.</summary>
+        public static void Marca(WinJalridorLib.WinGrid g, int linha)
+        {
+            System.Drawing.Rectangle r = g.GridBase.GetCellDisplayRectangle(0, linha, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(m, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(g.GridBase, new object[] { e });
+            Application.DoEvents();
+        }
+
         /// <summary>The next modal dialog is answered by pressing the button with this text.</summary>
         public static void Responde(string botao)
         {
