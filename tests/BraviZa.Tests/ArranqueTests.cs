@@ -21,6 +21,8 @@ namespace BraviZa.Tests
                              tabs.Tabs.Select(t => t.Text));
                 Assert.StartsWith(Dns.GetHostName() + "-", Ui.Controlo<UltraStatusBar>(f, "ultraStatusBar1").Panels["ip"].Text);
                 Assert.Equal("&Iniciar Serviço", Ui.Controlo<Button>(f, "butStartStop").Text);
+                foreach (string b in new[] { "butFechar", "butConfiguracoes", "butLicenca", "butStartStop" })
+                    Assert.Equal("_formMenu_Toolbars_Dock_Area_Top", Ui.Controlo<Button>(f, b).Parent.Name);
 
                 Ui.Clica(f, "butFechar");
                 Ui.Espera(() => f.IsDisposed || !f.Visible);

@@ -29,11 +29,16 @@ namespace BraviZa.Tests
             File.WriteAllText(Path.Combine(proxima, "leia.txt"), "x");
         }
 
-        private static WinGrid Tab2(formMenu f)
+        /// <summary>A fresh configuration with these folders, the main window, and tab 2 chosen.</summary>
+        private formMenu AbreTab2(int hasp, out WinGrid g)
         {
+            Ui.BaseNova();
+            Ui.Configura(instalada, proxima, hasp, "PT");
+            formMenu f = Ui.Abre();
             UltraTabControl tabs = Ui.Controlo<UltraTabControl>(f, "ultraTabControl1");
             tabs.SelectedTab = tabs.Tabs[1];
-            return Ui.Controlo<WinGrid>(f, "gridProximaVersao");
+            g = Ui.Controlo<WinGrid>(f, "gridProximaVersao");
+            return f;
         }
 
         [Fact]
@@ -42,10 +47,8 @@ namespace BraviZa.Tests
             Pastas();
             Ui.Corre(() =>
             {
-                Ui.BaseNova();
-                Ui.Configura(instalada, proxima, 1, "PT");
-                formMenu f = Ui.Abre();
-                WinGrid g = Tab2(f);
+                WinGrid g;
+                formMenu f = AbreTab2(1, out g);
 
                 Assert.Equal(3, g.Rows.Count);
                 int w = g.Procura("filename", "wsuporte2024_05_01_10_30.exe");
@@ -72,10 +75,8 @@ namespace BraviZa.Tests
             Pastas();
             Ui.Corre(() =>
             {
-                Ui.BaseNova();
-                Ui.Configura(instalada, proxima, 1, "PT");
-                formMenu f = Ui.Abre();
-                WinGrid g = Tab2(f);
+                WinGrid g;
+                formMenu f = AbreTab2(1, out g);
                 g.SeleccionaLinha(g.Procura("filename", "grupo.exe"));
                 Ui.Responde("Sim");
                 Ui.Clica(f, "butEliminarProximaVersao");
@@ -90,10 +91,8 @@ namespace BraviZa.Tests
             Pastas();
             Ui.Corre(() =>
             {
-                Ui.BaseNova();
-                Ui.Configura(instalada, proxima, 1, "PT");
-                formMenu f = Ui.Abre();
-                WinGrid g = Tab2(f);
+                WinGrid g;
+                formMenu f = AbreTab2(1, out g);
                 Ui.Marca(g, g.Procura("filename", "wsuporte2024_05_01_10_30.exe"));
                 Ui.Marca(g, g.Procura("filename", "grupo.exe"));
                 Assert.Equal(1, (int)g.LeConteudo(g.Procura("filename", "grupo.exe"), "check"));
@@ -113,10 +112,8 @@ namespace BraviZa.Tests
             Pastas();
             Ui.Corre(() =>
             {
-                Ui.BaseNova();
-                Ui.Configura(instalada, proxima, 3, "PT");
-                formMenu f = Ui.Abre();
-                WinGrid g = Tab2(f);
+                WinGrid g;
+                formMenu f = AbreTab2(3, out g);
                 g.AlteraConteudo(g.Procura("filename", "grupo.exe"), "check", 1);
                 Ui.Responde("Cancelar");
                 Ui.Clica(f, "butDisponibilizar");
@@ -135,10 +132,8 @@ namespace BraviZa.Tests
                 {
                     Ui.Corre(() =>
                     {
-                        Ui.BaseNova();
-                        Ui.Configura(instalada, proxima, 1, "PT");
-                        formMenu f = Ui.Abre();
-                        WinGrid g = Tab2(f);
+                        WinGrid g;
+                        formMenu f = AbreTab2(1, out g);
                         g.SeleccionaLinha(g.Procura("filename", "grupo.exe"));
                         DateTime amanha = DateTime.Today.AddDays(1);
                         Action<Form, string, string> preenche = (d, servidor, senha) =>
@@ -199,12 +194,10 @@ namespace BraviZa.Tests
             Pastas();
             Ui.Corre(() =>
             {
-                Ui.BaseNova();
-                Ui.Configura(instalada, proxima, 1, "PT");
+                WinGrid g;
+                formMenu f = AbreTab2(1, out g);
                 Ui.Sql("Insert into Agenda (parent,data,hora,executado,server,login,password,winauth) values ('grupo','" +
                        DateTime.Today.ToString("yyyy-MM-dd") + "','00:00',0,'127.0.0.1,14333','sa','pw',0)");
-                formMenu f = Ui.Abre();
-                Tab2(f);
                 Ui.Espera(() => File.Exists(log) && File.ReadAllText(log).Contains("<@>ACT_CHK"));
                 Ui.Bombeia(1000);
                 Assert.DoesNotContain("<@>ACT_DB", File.ReadAllText(log));
