@@ -129,6 +129,11 @@ namespace Infragistics.Win.UltraWinGrid
         protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
         {
             base.OnDataBindingComplete(e);
+            foreach (DataRow r in new List<DataRow>(linhas.Keys))
+            {
+                if (r.RowState == DataRowState.Detached)
+                    linhas.Remove(r);
+            }
             for (int i = 0; i < base.Rows.Count; i++)
                 AplicaVisibilidade(i);
         }
