@@ -39,7 +39,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public Appearance Appearance { get; private set; }
-        public object ListObject { get { return Linha; } }
 
         public bool Hidden
         {

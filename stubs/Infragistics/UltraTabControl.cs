@@ -11,8 +11,6 @@ namespace Infragistics.Win.UltraWinTabControl
 
     public class SelectedTabChangedEventArgs : EventArgs
     {
-        public SelectedTabChangedEventArgs(UltraTab tab) { Tab = tab; }
-        public UltraTab Tab { get; private set; }
     }
 
     public delegate void SelectedTabChangedEventHandler(object sender, SelectedTabChangedEventArgs e);
@@ -80,7 +78,7 @@ namespace Infragistics.Win.UltraWinTabControl
                     return;
                 Mostra(value);
                 if (SelectedTabChanged != null)
-                    SelectedTabChanged(this, new SelectedTabChangedEventArgs(value));
+                    SelectedTabChanged(this, new SelectedTabChangedEventArgs());
             }
         }
 
