@@ -31,7 +31,7 @@ namespace BraviZa
 
         private string m_grupo="";
 
-        private DateTime tempdataexec = new DateTime();
+        private DateTime tempdataexec = DateTime.Now;
 
         public formAgendaActDB(string grupo)
         {
@@ -55,25 +55,29 @@ namespace BraviZa
             cmd.Parameters.Add("@parent",SqlDbType.NChar,50).Value = m_grupo;
 
             SqlCeDataReader dr = cmd.ExecuteReader();
-            if (dr.Read()) {
-                this.comboHoras.SelectedValue = dr["hora"].ToString().Trim();
-                this.comboHoras.Text = dr["hora"].ToString().Trim();
-                this.txtServer.Text = dr["Server"].ToString().Trim();
-                this.txtLogin.Text = dr["Login"].ToString().Trim();
-                this.txtPassword.Text = dr["password"].ToString().Trim();
-                this.chkWinAuth.Checked = Convert.ToBoolean(dr["winauth"]);
+            try {
+                if (dr.Read()) {
+                    this.comboHoras.SelectedValue = dr["hora"].ToString().Trim();
+                    this.comboHoras.Text = dr["hora"].ToString().Trim();
+                    this.txtServer.Text = dr["Server"].ToString().Trim();
+                    this.txtLogin.Text = dr["Login"].ToString().Trim();
+                    this.txtPassword.Text = dr["password"].ToString().Trim();
+                    this.chkWinAuth.Checked = Convert.ToBoolean(dr["winauth"]);
 
-                tempdataexec = Convert.ToDateTime(string.Format("{0} {1}", this.monthData.SelectionStart.ToString("yyyy-MM-dd"),dr["hora"].ToString().Trim()) );
+                    tempdataexec = Convert.ToDateTime(string.Format("{0} {1}", dr["data"].ToString().Trim(),dr["hora"].ToString().Trim()) );
+                }
             }
-            dr.Close();
-            dr.Dispose();
+            finally {
+                dr.Close();
+                dr.Dispose();
 
 
-            cmd.Dispose();
-            conn.Close();
-            conn.Dispose();
+                cmd.Dispose();
+                conn.Close();
+                conn.Dispose();
+            }
 
-            this.monthData.SelectionStart = DateTime.Now;
+            this.monthData.SelectionStart = tempdataexec;
         }
 
         private void butCancelar_Click(object sender, EventArgs e)
@@ -162,22 +166,29 @@ namespace BraviZa
             cmd.Parameters.Add("@password",SqlDbType.NChar,128).Value = this.txtPassword.Text;
             cmd.Parameters.Add("@winauth",SqlDbType.NChar,128).Value = Convert.ToInt32(this.chkWinAuth.Checked);
             cmd.Parameters.Add("@executado", SqlDbType.SmallInt).Value = zero;
-            int resp = cmd.ExecuteNonQuery();
+            bool gravado = true;
+            try {
+                int resp = cmd.ExecuteNonQuery();
 
-            if (resp == 0) {
-                try {
-                    cmd.CommandText = "Insert into Agenda (parent,data,hora,executado,server,login,password,winauth) values (@parent,@data,@hora,@executado,@server,@login,@password,@winauth)";
-                    cmd.ExecuteNonQuery();
-                }
-                catch { 
+                if (resp == 0) {
+                    try {
+                        cmd.CommandText = "Insert into Agenda (parent,data,hora,executado,server,login,password,winauth) values (@parent,@data,@hora,@executado,@server,@login,@password,@winauth)";
+                        cmd.ExecuteNonQuery();
+                    }
+                    catch (Exception erro) { 
+                        gravado = false;
+                        Efun.AlertB(string.Format("Não foi possivel gravar a agenda!<br></br>{0}", erro.Message), "Atenção", "error", "OK", SystemColors.ControlText, SystemColors.Control);
+                    }
                 }
             }
+            finally {
+                cmd.Dispose();
+                conn.Close();
+                conn.Dispose();
+            }
 
-            cmd.Dispose();
-            conn.Close();
-            conn.Dispose();
-
-            this.DialogResult = DialogResult.OK;
+            if (gravado)
+                this.DialogResult = DialogResult.OK;
         }
 
         private void chkWinAuth_CheckStateChanged(object sender, EventArgs e)

@@ -610,11 +610,11 @@ namespace BraviZa
         }
         private void ws_ListaAplicacoesCompleted(object sender, ListaAplicacoesCompletedEventArgs e)
         {
+            SqlCeConnection SQLConn = new SqlCeConnection();
+            SqlCeCommand cmd = new SqlCeCommand();
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                SqlCeConnection SQLConn = new SqlCeConnection();
-                SqlCeCommand cmd = new SqlCeCommand();
                 SQLConn.ConnectionString = MainMod.get_connLocal();
                 SQLConn.Open();
                 cmd.Parameters.Add("@filename", SqlDbType.NChar, 250);
@@ -631,11 +631,8 @@ namespace BraviZa
                     string ext = Path.GetExtension(dr["filename"].ToString());
                     gridListaCompleta.AdicionaLinha(1, bmp, dr["filedesc"], dr["filesize"], dr["filedate"], dr["filever"], rawname, ext, dr["sdatahora"], dr["parent"]);
                 }
-                cmd.Dispose();
                 dt.Dispose();
                 ds.Dispose();
-                SQLConn.Close();
-                SQLConn.Dispose();
                 escondelinhasdogrid_listacompleta(true);
                 ActualizaContagem();
                 Cursor.Current = Cursors.Default;
@@ -657,6 +654,12 @@ namespace BraviZa
                     sb.AppendFormat("<br>{0}</br>", detalhe);
                     WinJalridorLib.Efun.AlertB(sb.ToString(), "LoadLista Full (completed)", "error", "OK", null, null);
                 }
+            }
+            finally
+            {
+                cmd.Dispose();
+                SQLConn.Close();
+                SQLConn.Dispose();
             }
         }
         private void butRefreshListaCompleta_Click(object sender, EventArgs e)

@@ -47,8 +47,12 @@ namespace BraviZa {
                 
                 if (ext == ".exe") {
                     C1ZipFile Zip1 = new C1ZipFile(addr);
-                    Zip1.Entries.ExtractFolder(MainMod.FolderProximaVersao);
-                    Zip1.Close();                    
+                    try {
+                        Zip1.Entries.ExtractFolder(MainMod.FolderProximaVersao);
+                    }
+                    finally {
+                        Zip1.Close();                    
+                    }
                     File.Delete(addr);
                 }
                 else if (ext == ".zip") {
@@ -689,12 +693,14 @@ namespace BraviZa {
             proc.StartInfo.LoadUserProfile = true;
             proc.Start();            
             proc.WaitForExit(10000);
+            proc.Dispose();
             Dir = new DirectoryInfo(String.Format(@"{0}", sFolder));
             foreach (FileInfo f in Dir.GetFiles(String.Format("{0}*.txt", parent))) {                
                 string filename = Path.GetFileNameWithoutExtension(f.Name);
                 string cur_vers = filename.Substring(parent.Length);
                 string parsed_cur_vers = string.Format("{0}.{1}.{2}", Efun.Zerar((MainMod.drint(cur_vers.Substring(0,2))).ToString(),2,"0"), Efun.Zerar((MainMod.drint(cur_vers.Substring(2,2))).ToString(),2,"0"), Efun.Zerar((MainMod.drint(cur_vers.Substring(4))).ToString(),3,"0"));
-                string parsed_disp_vers = string.Format("{0}.{1}.{2}", Efun.Zerar(version.Substring(0,1),2,"0"),Efun.Zerar(version.Substring(2,1),2,"0"),Efun.Zerar(version.Substring(4),3,"0"));                                
+                string[] disp_vers = version.Split('.');
+                string parsed_disp_vers = string.Format("{0}.{1}.{2}", Efun.Zerar(disp_vers[0],2,"0"),Efun.Zerar(disp_vers[1],2,"0"),Efun.Zerar(disp_vers[2],3,"0"));                                
                 if (parsed_cur_vers == parsed_disp_vers) {
                     res=true;
                 }

@@ -364,7 +364,6 @@ namespace BraviZa
                         // Grid no estado inicial
                         gridProximaVersao.Rows[i].Appearance.BackColor = Color.White;
                         gridProximaVersao.AlteraConteudo(i, "Mensagens", "");
-                        output = 1;
                     }
 
                 }

@@ -142,14 +142,14 @@ namespace BraviZa
                 pg1.Visible = false;
                 ActualizaContagem(); 
             }
-            catch
+            catch (Exception exc)
             {
-
+                pg1.Visible = false;
+                MessageBox.Show(exc.Message);
             }
             finally
             {
-                // Closes the connection whether or not loading threw. An exception also skips the
-                // progress bar reset, so it can stay visible.
+                // Closes the connection whether or not loading threw.
                 if (conn.State == ConnectionState.Open)
                     conn.Close();
 
@@ -222,22 +222,6 @@ namespace BraviZa
                     }
                     catch (Exception) { }
                     
-                    cmd.Parameters["@filename"].Value = f.Name; 
-                    cmd.CommandText = "select disp from AplicacoesSettings where filename=@filename";
-                    cmd.Connection = conn;
-                    object result = cmd.ExecuteScalar();
-                    int disp = 0;
-                    if ((result != null) && (result.ToString().Trim() != ""))
-                    {
-                        try
-                        {
-                            disp = int.Parse(result.ToString().Trim());
-                        }
-                        catch
-                        {
-                            disp = 0;
-                        }
-                    }
                     string filedescription = "";
                     string fileDate = "";
                     // Now is only a placeholder. Every branch overwrites it, or throws before the
@@ -313,11 +297,27 @@ namespace BraviZa
                         else
                         {
                             filedescription = info.FileDescription;
-                            // Other files use the file's write time in UTC. Prefixed packages use
-                            // the local time parsed from their name, so the date column mixes the
-                            // two.
-                            od = f.LastWriteTime.ToUniversalTime();
+                            // Other files use the file's local write time, as the installed list
+                            // does.
+                            od = f.LastWriteTime;
                             fnLogico = f.Name.ToLower(); 
+                        }
+
+                        cmd.Parameters["@filename"].Value = fnLogico; 
+                        cmd.CommandText = "select disp from AplicacoesSettings where filename=@filename";
+                        cmd.Connection = conn;
+                        object result = cmd.ExecuteScalar();
+                        int disp = 0;
+                        if ((result != null) && (result.ToString().Trim() != ""))
+                        {
+                            try
+                            {
+                                disp = int.Parse(result.ToString().Trim());
+                            }
+                            catch
+                            {
+                                disp = 0;
+                            }
                         }
 
                         // Text files are counted for progress but never shown or registered.
@@ -325,9 +325,8 @@ namespace BraviZa
                         {
                             gridProximaVersao.AdicionaLinha(disp, imageListProximaVersao.Images[f.Name], filedescription, f.Length / 1024, od, fileversion, "", "", f.Name, f.FullName,
                                                                "", extra, extra2, f.Extension, fileDate, fnLogico, "", "", "", "", licenseCode);
-                            // Settings are registered under the logical name, but the disp lookup
-                            // above uses the physical file name. The two only match for files
-                            // outside the prefixed groups.
+                            // Settings are registered under the logical name, the same name the disp
+                            // lookup above uses.
                             ActualizaAplicacoesSettings(conn, fnLogico); 
                         }
                         // The counter only advances when the whole block succeeds. A file that
@@ -350,8 +349,9 @@ namespace BraviZa
             }
             catch (Exception exc)
             {
-                // Errors are shown, unlike in the installed list, and cleanup below still runs
+                // Errors are shown, as in the installed list, and cleanup below still runs
                 // because the catch does not rethrow.
+                pg2.Visible = false;
                 MessageBox.Show(exc.Message);
             }
             // Fecha a conexão com a base de dados
@@ -455,9 +455,11 @@ namespace BraviZa
                            0x100 | 0x1);
 
 
-            // The icon wraps the shell's handle directly, and an empty handle makes the caller's
-            // catch skip the image.
-            return System.Drawing.Icon.FromHandle(Shfi.hIcon);
+            // The icon is a copy of the shell's handle, which is then destroyed; an empty handle
+            // makes the caller's catch skip the image.
+            System.Drawing.Icon icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(Shfi.hIcon).Clone();
+            Win32.DestroyIcon(Shfi.hIcon);
+            return icon;
         }
       
 

@@ -29,11 +29,16 @@ namespace BraviZa.Tests
             File.WriteAllText(Path.Combine(proxima, "leia.txt"), "x");
         }
 
-        /// <summary>A fresh configuration with these folders, the main window, and tab 2 chosen.</summary>
-        private formMenu AbreTab2(int hasp, out WinGrid g)
+        /// <summary>
+        /// A fresh configuration with these folders (and a settings row that makes one file
+        /// available), the main window, and tab 2 chosen.
+        /// </summary>
+        private formMenu AbreTab2(int hasp, out WinGrid g, string disponivel = null)
         {
             Ui.BaseNova();
             Ui.Configura(instalada, proxima, hasp, "PT");
+            if (disponivel != null)
+                Ui.Sql("Insert into AplicacoesSettings (filename,bloqueado,dl,disp) values ('" + disponivel + "',0,0,1)");
             formMenu f = Ui.Abre();
             UltraTabControl tabs = Ui.Controlo<UltraTabControl>(f, "ultraTabControl1");
             tabs.SelectedTab = tabs.Tabs[1];
@@ -48,10 +53,11 @@ namespace BraviZa.Tests
             Ui.Corre(() =>
             {
                 WinGrid g;
-                formMenu f = AbreTab2(1, out g);
+                formMenu f = AbreTab2(1, out g, "wsuporte.exe");
 
                 Assert.Equal(3, g.Rows.Count);
                 int w = g.Procura("filename", "wsuporte2024_05_01_10_30.exe");
+                Assert.Equal(1, (int)g.LeConteudo(w, "check"));
                 Assert.Equal("Suporte de Aplicações", g.LeConteudo(w, "filedesc"));
                 Assert.Equal(new DateTime(2024, 5, 1, 10, 30, 0), g.LeConteudo(w, "filedate"));
                 Assert.Equal("wsuporte.exe", g.LeConteudo(w, "filenamelimpo"));
@@ -174,11 +180,12 @@ namespace BraviZa.Tests
                         string[] visto = null;
                         Ui.Responde(d =>
                         {
-                            visto = new[] { Ui.Controlo<TextBox>(d, "txtServer").Text, Ui.Controlo<TextBox>(d, "txtLogin").Text, Ui.Controlo<ComboBox>(d, "comboHoras").Text };
+                            visto = new[] { Ui.Controlo<TextBox>(d, "txtServer").Text, Ui.Controlo<TextBox>(d, "txtLogin").Text, Ui.Controlo<ComboBox>(d, "comboHoras").Text,
+                                            Ui.Controlo<MonthCalendar>(d, "monthData").SelectionStart.ToString("yyyy-MM-dd") };
                             d.Close();
                         });
                         Ui.Clica(f, "butAgendaDB");
-                        Assert.Equal(new[] { "127.0.0.1,14333", "sa", "22:30" }, visto);
+                        Assert.Equal(new[] { "127.0.0.1,14333", "sa", "22:30", amanha.ToString("yyyy-MM-dd") }, visto);
                     });
                 }
                 finally
