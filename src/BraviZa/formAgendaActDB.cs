@@ -104,7 +104,7 @@ namespace BraviZa
                 this.SelectNextControl(this.ActiveControl, true, true, true, true);
                 e.Handled = true;
             }
-            else if (e.KeyChar == 27)
+            else if (e.KeyChar == (char)Keys.Escape)
             {
                 this.SelectNextControl(this.ActiveControl, false, true, true, true);
                 e.Handled = true;
@@ -150,7 +150,6 @@ namespace BraviZa
                 return;            
             }
             DateTime novodata = Convert.ToDateTime(string.Format("{0} {1}", this.monthData.SelectionStart.ToString("yyyy-MM-dd"),this.comboHoras.Text));
-            int zero = 0;
             SqlCeConnection conn = new SqlCeConnection(MainMod.connLocal);
             conn.Open();
 
@@ -165,7 +164,7 @@ namespace BraviZa
             cmd.Parameters.Add("@login",SqlDbType.NChar,128).Value = this.txtLogin.Text;
             cmd.Parameters.Add("@password",SqlDbType.NChar,128).Value = this.txtPassword.Text;
             cmd.Parameters.Add("@winauth",SqlDbType.NChar,128).Value = Convert.ToInt32(this.chkWinAuth.Checked);
-            cmd.Parameters.Add("@executado", SqlDbType.SmallInt).Value = zero;
+            cmd.Parameters.Add("@executado", SqlDbType.SmallInt).Value = 0;
             bool gravado = true;
             try {
                 int resp = cmd.ExecuteNonQuery();

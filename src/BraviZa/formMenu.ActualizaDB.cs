@@ -147,7 +147,7 @@ namespace BraviZa
             }
 
 
-            DirectoryInfo d = new DirectoryInfo(String.Format("{0}", MainMod.FolderProximaVersao));
+            DirectoryInfo d = new DirectoryInfo(MainMod.FolderProximaVersao);
             foreach (FileInfo z in d.GetFiles(String.Format("imagensoficiais{0}*.zip", appid)))
             {
                 string idImagensOficiais = Path.GetFileNameWithoutExtension(z.Name);
@@ -216,8 +216,8 @@ namespace BraviZa
             string strCommandLine = "<@>ACT_IRS<@>{0}<@>{1}<@>{2}<@>{3}<@>";
             strCommandLine = String.Format(strCommandLine, server, winauth, login, password);
 			
-			DirectoryInfo d = new DirectoryInfo(String.Format("{0}", MainMod.FolderProximaVersao));
-            foreach (FileInfo z in d.GetFiles(String.Format("irs*.zip", appid)))
+			DirectoryInfo d = new DirectoryInfo(MainMod.FolderProximaVersao);
+            foreach (FileInfo z in d.GetFiles("irs*.zip"))
             {
                 string idIRS = Path.GetFileNameWithoutExtension(z.Name);
 
@@ -430,7 +430,6 @@ namespace BraviZa
                 while (idx != -1)
                 {
                     string fullname = gridProximaVersao.LeConteudo(idx, "fullname").ToString();
-                    string witoupe = fullname;
                     string e = System.IO.Path.GetExtension(fullname);
                     string nome = System.IO.Path.GetFileNameWithoutExtension(fullname);
                     string filename = "";
@@ -481,13 +480,13 @@ namespace BraviZa
                                 // The executable is copied before its assemblies. If the assembly
                                 // step throws, the new executable is already in place and the
                                 // error is recorded.
-                                System.IO.File.Copy(witoupe, filename, true);
+                                System.IO.File.Copy(fullname, filename, true);
 
                                 // VERIFICA SE O FICHEIRO É DOTNET
-                                if (isFileDotNet(witoupe))
+                                if (isFileDotNet(fullname))
                                 {
                                     // Disponibiliza os assemblies da aplicação
-                                    string procura = GetAppIDFromFile(witoupe);
+                                    string procura = GetAppIDFromFile(fullname);
                                     // Assemblies are published only when the id is exactly three
                                     // characters long. Any other length means only the executable
                                     // is copied.

@@ -32,7 +32,7 @@ namespace BraviZa {
             string ext=Info.extensao_original.ToLower();                        
             string filename=Path.GetFileNameWithoutExtension(Info.nome_original).ToLower();
             string sdatahora = Info.sdatahora;
-            Text = string.Format("{0}", CaptionJanela);
+            Text = CaptionJanela;
             
             int r = gridListaCompleta.Procura("filename", filename);
             if (r < 0) {
@@ -588,10 +588,10 @@ namespace BraviZa {
                             ServiceControllerStatus status = serviceController1.Status;
                             if (status == ServiceControllerStatus.Running) {
                                 if (MainMod.lingua == "PT") {
-                                    labelInfoProximasVersoes.Text = String.Format("Parando o Serviço de Actualizações", parent);
+                                    labelInfoProximasVersoes.Text = "Parando o Serviço de Actualizações";
                                 }
                                 else if (MainMod.lingua == "EN") {
-                                    labelInfoProximasVersoes.Text = String.Format("Stopping Updates Service", parent);
+                                    labelInfoProximasVersoes.Text = "Stopping Updates Service";
                                 }
                                 labelInfoProximasVersoes.Refresh();
                                 try {
@@ -623,10 +623,10 @@ namespace BraviZa {
                             if (status == ServiceControllerStatus.Running) {
                                 if (serviceController1.Status == ServiceControllerStatus.Stopped) {
                                     if (MainMod.lingua == "PT") {
-                                        labelInfoProximasVersoes.Text = String.Format("Arrancando o Serviço de Actualizações", parent);
+                                        labelInfoProximasVersoes.Text = "Arrancando o Serviço de Actualizações";
                                     }
                                     else if (MainMod.lingua == "EN") {
-                                        labelInfoProximasVersoes.Text = String.Format("Starting Updates Service", parent);
+                                        labelInfoProximasVersoes.Text = "Starting Updates Service";
                                     }
                                     labelInfoProximasVersoes.Refresh();
                                     try {
@@ -677,7 +677,7 @@ namespace BraviZa {
                 exe = string.Format(@"{0}\temp\{1}.exe", MainMod.FolderProximaVersao, parent);
             }
             string param = "<@>ACT_CHK";
-            DirectoryInfo Dir = new DirectoryInfo(String.Format(@"{0}",sFolder));
+            DirectoryInfo Dir = new DirectoryInfo(sFolder);
             foreach (FileInfo f in Dir.GetFiles(String.Format("{0}*.txt", parent))) {
                 try {
                     f.Delete();
@@ -694,7 +694,7 @@ namespace BraviZa {
             proc.Start();            
             proc.WaitForExit(10000);
             proc.Dispose();
-            Dir = new DirectoryInfo(String.Format(@"{0}", sFolder));
+            Dir = new DirectoryInfo(sFolder);
             foreach (FileInfo f in Dir.GetFiles(String.Format("{0}*.txt", parent))) {                
                 string filename = Path.GetFileNameWithoutExtension(f.Name);
                 string cur_vers = filename.Substring(parent.Length);

@@ -25,11 +25,11 @@ namespace BraviZa
             string msg = "";
             if (MainMod.lingua == "PT")
             {
-                msg = string.Format("Confirma a eliminação do aplicativo seleccionado ?");
+                msg = "Confirma a eliminação do aplicativo seleccionado ?";
             }
             else if (MainMod.lingua == "EN")
             {
-                msg = string.Format("Confirm deletion of selected record ?");
+                msg = "Confirm deletion of selected record ?";
             }
             int resAlerta = 0;
             if (MainMod.lingua == "PT")
@@ -338,11 +338,11 @@ namespace BraviZa
                 {
                     if (MainMod.lingua == "PT")
                     {
-                        WinJalridorLib.Efun.AlertB(String.Format(@"Não Foi Disponibilizado Nenhum Ficheiro!"), "Disponibilizar", "error", "OK", null, null);
+                        WinJalridorLib.Efun.AlertB("Não Foi Disponibilizado Nenhum Ficheiro!", "Disponibilizar", "error", "OK", null, null);
                     }
                     else if (MainMod.lingua == "EN")
                     {
-                        WinJalridorLib.Efun.AlertB(String.Format(@"No files were make available!"), "Make available", "error", "OK", null, null);
+                        WinJalridorLib.Efun.AlertB("No files were make available!", "Make available", "error", "OK", null, null);
                     }
                 }
             }
@@ -358,16 +358,16 @@ namespace BraviZa
             DirectoryInfo d = new DirectoryInfo(MainMod.FolderProximaVersao);
             String pattern = String.Format("Assembly{0}*.zip", appid);
             FileInfo[] fis = d.GetFiles(pattern);
-            String _sAssemblyOrigem;
+            String sAssemblyOrigem;
             String sAssemblyDestino;
 
             foreach (FileInfo fi in fis)
             {
-                _sAssemblyOrigem = fi.FullName;
+                sAssemblyOrigem = fi.FullName;
                 sAssemblyDestino = String.Format("{0}\\Assembly{1}.zip", MainMod.FolderVersaoInstalada, appid);
                 try
                 {
-                    File.Copy(_sAssemblyOrigem, sAssemblyDestino, true);
+                    File.Copy(sAssemblyOrigem, sAssemblyDestino, true);
                 }
                 catch (Exception err)
                 {
